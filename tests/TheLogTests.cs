@@ -6,39 +6,27 @@ using Xunit;
 
 public class TheLogTests
 {
-    private static string Capture(Action write)
+    [Fact]
+    public void WritesSeverityAndFormattedMessage()
     {
         StringWriter writer = new StringWriter();
         TextWriterTraceListener listener = new TextWriterTraceListener(writer);
         Trace.Listeners.Add(listener);
-        try
-        {
-            write();
-            listener.Flush();
-        }
-        finally
-        {
-            Trace.Listeners.Remove(listener);
-        }
-        return writer.ToString();
-    }
-
-    [Fact]
-    public void WritesSeverityAndFormattedMessage()
-    {
-        Assert.Equal("1disk C: full" + Environment.NewLine,
-            Capture(() => TheLog.WriteLine(LogType.Warning, "disk {0} full", "C:")));
+        TheLog.WriteLine(LogType.Warning, "disk {0} full", "C:");
+        Trace.Listeners.Remove(listener);
+        Assert.Equal("1disk C: full" + Environment.NewLine, writer.ToString());
     }
 
     [Fact]
     public void WritesInfoAndBlankLines()
     {
-        string sNewLine = Environment.NewLine;
-        Assert.Equal("0ready" + sNewLine + "0" + sNewLine, Capture(() =>
-        {
-            TheLog.WriteLine("ready");
-            TheLog.WriteLine();
-        }));
+        StringWriter writer = new StringWriter();
+        TextWriterTraceListener listener = new TextWriterTraceListener(writer);
+        Trace.Listeners.Add(listener);
+        TheLog.WriteLine("ready");
+        TheLog.WriteLine();
+        Trace.Listeners.Remove(listener);
+        Assert.Equal("0ready" + Environment.NewLine + "0" + Environment.NewLine, writer.ToString());
     }
 
     [Fact]
@@ -74,7 +62,12 @@ public class TheLogTests
     [Fact]
     public void BranchesAndErrors()
     {
-        Assert.Equal("0{x}" + Environment.NewLine, Capture(() => TheLog.WriteLine("{x}")));
+        StringWriter writer = new StringWriter();
+        TextWriterTraceListener listener = new TextWriterTraceListener(writer);
+        Trace.Listeners.Add(listener);
+        TheLog.WriteLine("{x}");
+        Trace.Listeners.Remove(listener);
+        Assert.Equal("0{x}" + Environment.NewLine, writer.ToString());
         Assert.Throws<FormatException>(() => new TraceLine("xboom"));
         Assert.Throws<IndexOutOfRangeException>(() => new TraceLine(""));
     }
