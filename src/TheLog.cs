@@ -42,10 +42,10 @@ namespace Garranix.Classes
             Trace.Listeners.Add(new ConsoleTraceListener());
         }
 
-        public static void WriteLine(LogType logType, string sMessage, params object[] params1)
+        public static void WriteLine(LogType logType, string sMessage, params object[] args)
         {
             // format input string:
-            sMessage = params1.Length == 0 ? sMessage : string.Format(sMessage, params1);
+            sMessage = args.Length == 0 ? sMessage : string.Format(sMessage, args);
             string sLine = new TraceLine(logType, sMessage).ToString();
             Trace.WriteLine(sLine);
         }
@@ -54,10 +54,10 @@ namespace Garranix.Classes
         {
             Trace.WriteLine(new TraceLine(LogType.Info, "").ToString());
         }
-        public static void WriteLine(string sMessage, params object[] params1)
+        public static void WriteLine(string sMessage, params object[] args)
         {
             // format input string:
-            sMessage = params1.Length == 0 ? sMessage : string.Format(sMessage, params1);
+            sMessage = args.Length == 0 ? sMessage : string.Format(sMessage, args);
             string sLine = new TraceLine(LogType.Info, sMessage).ToString();
             Trace.WriteLine(sLine);
         }
